@@ -1,0 +1,7 @@
+namespace MindWorks.Nimbus
+{
+	[System.AttributeUsage( System.AttributeTargets.Class)]
+	sealed class InstrumentFamiliesAttribute : System.Attribute
+	{
+	}
+}
