@@ -12,7 +12,8 @@ public class SimulationTests
     [Fact]
     public void OpenSession_AllConstructorsOpenAndCloseEndsTheSession ()
     {
-        Assert.Equal ("SFL 120-60-300", new MiriFen ("TCPIP0::127.0.0.1::5025::SOCKET", true, true, Simulate).Identity.InstrumentModel);
+        using (var plain = new MiriFen ("TCPIP0::127.0.0.1::5025::SOCKET", true, true, Simulate))
+            Assert.Equal ("SFL 120-60-300", plain.Identity.InstrumentModel);
         using var withLock = new MiriFen ("TCPIP0::127.0.0.1::5025::SOCKET", true, true, LockType.AppDomain, "open", Simulate);
         Assert.True (withLock.DriverOperation.Simulate);
         // Without options the driver is not simulated and must open a session on the resource.
