@@ -113,7 +113,7 @@ public sealed class Instrument : IDisposable
         int space = line.IndexOf (' ');
         var command = (space < 0 ? line : line.Substring (0, space)).ToUpperInvariant ();
         var argument = space < 0 ? "" : line.Substring (space + 1);
-        var (voltage, current) = Operate (mode, setpoint);
+        var (voltage, current) = enabled ? Operate (mode, setpoint) : (SourceVoltage, 0);
 
         switch (command) {
         case "*IDN?": return $"{Model} {SerialNumber} {Firmware}";
@@ -157,7 +157,7 @@ public sealed class Instrument : IDisposable
     // The load on the source: the current that the mode and its setpoint draw, and the voltage left.
     (double voltage, double current) Operate (string mode, double value)
     {
-        double current = !enabled ? 0 : mode switch {
+        double current = mode switch {
             "CC" => value,
             "CR" => SourceVoltage / (value + SourceResistance),
             "CV" => Math.Max (0, (SourceVoltage - value) / SourceResistance),
@@ -174,15 +174,12 @@ public sealed class Instrument : IDisposable
         if (!started.Contains (kind) || !sweeps.TryGetValue (kind, out var set) || set.Length < 4 || set [3] <= 0)
             return steps;
         var sweepMode = kind == 'R' ? "G" : kind == 'C' ? "CC" : "CP";
-        bool wasEnabled = enabled;
-        enabled = true;
         for (double point = set [0]; point <= set [1] + set [3] / 2; point += set [3]) {
             var (voltage, current) = Operate (sweepMode, point);
             if (voltage < set [2])
                 break;
             steps.Add ((point, voltage, current));
         }
-        enabled = wasEnabled;
         return steps;
     }
 

@@ -37,18 +37,17 @@ namespace MindWorks.Nimbus
 
 		void Set( string name, string value)
 		{
-			var key = name.ToLowerInvariant();
-			if (key != "simulate" && key != "cache" && key != "rangecheck" && key != "queryinstrumentstatus")
-				throw new System.ArgumentException( $"Unknown option '{name}'.", "options");
-			if (!bool.TryParse( value, out bool flag))
-				throw new System.ArgumentException( $"The option '{name}' takes true or false, not '{value}'.", "options");
-			switch (key)
+			switch (name.ToLowerInvariant())
 			{
-				case "simulate": SimulationEnabled = flag; break;
-				case "cache": Cache = flag; break;
-				case "rangecheck": RangeCheck = flag; break;
-				default: QueryInstrumentStatus = flag; break;
+				case "simulate": SimulationEnabled = Flag( name, value); break;
+				case "cache": Cache = Flag( name, value); break;
+				case "rangecheck": RangeCheck = Flag( name, value); break;
+				case "queryinstrumentstatus": QueryInstrumentStatus = Flag( name, value); break;
+				default: throw new System.ArgumentException( $"Unknown option '{name}'.", "options");
 			}
 		}
+
+		static bool Flag( string name, string value) => bool.TryParse( value, out bool flag) ? flag
+			: throw new System.ArgumentException( $"The option '{name}' takes true or false, not '{value}'.", "options");
 	}
 }
