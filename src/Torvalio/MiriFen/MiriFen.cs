@@ -25,9 +25,9 @@ public sealed partial class MiriFen
     /// </summary>
     public MiriFen (string resourceName, bool idQuery, bool reset, string options)
     {
-        // The three trailing numbers are the timeouts handed to Initialize, in milliseconds. Every
+        // The three trailing arguments are the timeouts handed to Initialize, in milliseconds. Every
         // public constructor passes the same values, so change them in all three places or none.
-        this.Initialize (resourceName, idQuery, reset, options, LockType.None, String.Empty, 2000, 10000, 10000);
+        this.Initialize (resourceName, idQuery, reset, options, LockType.None, String.Empty, IOConstants.DefaultTimeout, 10000, 10000);
     }
     
     /// <summary>
@@ -37,7 +37,7 @@ public sealed partial class MiriFen
     public MiriFen (string resourceName, bool idQuery, bool reset, LockType lockType, string accessKey, string options)
     {
         // Uses the same timeouts as the other overloads; only the locking arguments differ.
-        this.Initialize (resourceName, idQuery, reset, options, lockType, accessKey, 2000, 10000, 10000);
+        this.Initialize (resourceName, idQuery, reset, options, lockType, accessKey, IOConstants.DefaultTimeout, 10000, 10000);
     }
 
     /// <summary>
