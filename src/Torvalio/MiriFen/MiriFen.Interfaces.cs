@@ -3839,8 +3839,8 @@ public sealed partial class MiriFen : MindWorks.Nimbus.Driver, IMiriFen, IMiriFe
                 
                 // In simulation the query is skipped.
                 if (this.Session.InitOptions.SimulationEnabled) {
-                    // Parses the attribute's "0" default, so simulation returns 0.
-                    result = Convert.ToInt16 ("0");
+                    // Matches the attribute's "0" default, so simulation returns 0.
+                    result = 0;
                     // Runs on the simulated path too; it does nothing.
                     PollInstrumentErrors ();
                     // Returns the simulated 0.
@@ -3992,8 +3992,8 @@ public sealed partial class MiriFen : MindWorks.Nimbus.Driver, IMiriFen, IMiriFe
                 
                 // In simulation the query is skipped.
                 if (this.Session.InitOptions.SimulationEnabled) {
-                    // Parses the attribute's "-1" default.
-                    result = Convert.ToInt32 ("-1");
+                    // Matches the attribute's "-1" default.
+                    result = -1;
                     // Runs on the simulated path too; it does nothing.
                     PollInstrumentErrors ();
                     // Returns the simulated -1.
@@ -4152,7 +4152,7 @@ public sealed partial class MiriFen : MindWorks.Nimbus.Driver, IMiriFen, IMiriFe
                 int result;
                 
                 if (this.Session.InitOptions.SimulationEnabled) {
-                    result = Convert.ToInt32 ("-1");
+                    result = -1;
                     PollInstrumentErrors ();
                     return result;
                 }
@@ -4329,7 +4329,7 @@ public sealed partial class MiriFen : MindWorks.Nimbus.Driver, IMiriFen, IMiriFe
                 int result;
                 
                 if (this.Session.InitOptions.SimulationEnabled) {
-                    result = Convert.ToInt32 ("-1");
+                    result = -1;
                     PollInstrumentErrors ();
                     return result;
                 }
