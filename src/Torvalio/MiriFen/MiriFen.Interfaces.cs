@@ -827,10 +827,7 @@ public sealed partial class MiriFen : MindWorks.Nimbus.Driver, IMiriFen, IMiriFe
                 IO.FormattedIO.PrintfAndFlush ("V\n");
                 // %[^\n] captures the whole line, spaces included, and %*t throws away the rest of
                 // the reply up to the terminator, so the next read starts on a fresh reply.
-                IO.FormattedIO.Scanf ("%[^\n]%*t", out string value0);
-
-                // The returned version keeps any spaces it contained.
-                result = value0;
+                IO.FormattedIO.Scanf ("%[^\n]%*t", out result);
 
                 // Runs after the read; it does nothing.
                 PollInstrumentErrors ();
@@ -890,7 +887,7 @@ public sealed partial class MiriFen : MindWorks.Nimbus.Driver, IMiriFen, IMiriFe
             // Send command
             // --------------------
             // Use a temporary long timeout for the initialization command
-            using (var timeoutManager = new VisaTimeoutManager (this.VisaSession, 30000)) {
+            using (new VisaTimeoutManager (this.VisaSession, 30000)) {
                 // The timeout manager is disposed when the using block ends, which puts the normal
                 // timeout back even if this write throws.
                 IO.FormattedIO.PrintfAndFlush ("INI\n");
@@ -987,10 +984,7 @@ public sealed partial class MiriFen : MindWorks.Nimbus.Driver, IMiriFen, IMiriFe
                 // Sends the serial-number query.
                 IO.FormattedIO.PrintfAndFlush ("CALSRALG\n");
                 // Reads the whole line and discards the rest of the reply up to the terminator.
-                IO.FormattedIO.Scanf ("%[^\n]%*t", out string value0);
-
-                // The serial number is returned exactly as the line was read.
-                result = value0;
+                IO.FormattedIO.Scanf ("%[^\n]%*t", out result);
                 
                 // Runs after the read; it does nothing.
                 PollInstrumentErrors ();
@@ -3202,10 +3196,7 @@ public sealed partial class MiriFen : MindWorks.Nimbus.Driver, IMiriFen, IMiriFe
             IO.FormattedIO.PrintfAndFlush ("MC %s\n", range);
             // %f reads one number and %*t discards the rest of the line. A reply that does not
             // start with a number makes Scanf throw, and that exception leaves this method.
-            IO.FormattedIO.Scanf ("%f%*t", out double value0);
-
-            // The parsed number is returned without any range check.
-            result = value0;
+            IO.FormattedIO.Scanf ("%f%*t", out result);
             
             // Runs after the read; it does nothing.
             PollInstrumentErrors ();
@@ -3237,9 +3228,7 @@ public sealed partial class MiriFen : MindWorks.Nimbus.Driver, IMiriFen, IMiriFe
             // Sends the current query without a range.
             IO.FormattedIO.PrintfAndFlush ("MCFR\n");
             // Reads one number and discards the rest of the line.
-            IO.FormattedIO.Scanf ("%f%*t", out double value0);
-            
-            result = value0;
+            IO.FormattedIO.Scanf ("%f%*t", out result);
             
             PollInstrumentErrors ();
             return result;
@@ -3269,9 +3258,7 @@ public sealed partial class MiriFen : MindWorks.Nimbus.Driver, IMiriFen, IMiriFe
             // Sends the power query.
             IO.FormattedIO.PrintfAndFlush ("MW\n");
             // Reads one number and discards the rest of the line.
-            IO.FormattedIO.Scanf ("%f%*t", out double value0);
-            
-            result = value0;
+            IO.FormattedIO.Scanf ("%f%*t", out result);
             
             PollInstrumentErrors ();
             return result;
@@ -3301,9 +3288,7 @@ public sealed partial class MiriFen : MindWorks.Nimbus.Driver, IMiriFen, IMiriFe
             // Sends the simplified-current query with the range.
             IO.FormattedIO.PrintfAndFlush ("BMC %s\n", range);
             // Reads one number and discards the rest of the line.
-            IO.FormattedIO.Scanf ("%f%*t", out double value0);
-
-            result = value0;
+            IO.FormattedIO.Scanf ("%f%*t", out result);
             
             PollInstrumentErrors ();
             return result;
@@ -3333,9 +3318,7 @@ public sealed partial class MiriFen : MindWorks.Nimbus.Driver, IMiriFen, IMiriFe
             // Sends the simplified-power query.
             IO.FormattedIO.PrintfAndFlush ("BMW\n");
             // Reads one number and discards the rest of the line.
-            IO.FormattedIO.Scanf ("%f%*t", out double value0);
-            
-            result = value0;
+            IO.FormattedIO.Scanf ("%f%*t", out result);
             
             PollInstrumentErrors ();
             return result;
@@ -3365,9 +3348,7 @@ public sealed partial class MiriFen : MindWorks.Nimbus.Driver, IMiriFen, IMiriFe
             // Sends the voltage query.
             IO.FormattedIO.PrintfAndFlush ("MV\n");
             // Reads one number and discards the rest of the line.
-            IO.FormattedIO.Scanf ("%f%*t", out double value0);
-            
-            result = value0;
+            IO.FormattedIO.Scanf ("%f%*t", out result);
 
             PollInstrumentErrors ();
             return result;
@@ -3503,9 +3484,7 @@ public sealed partial class MiriFen : MindWorks.Nimbus.Driver, IMiriFen, IMiriFe
             // Sends the DC-voltage query with the range.
             IO.FormattedIO.PrintfAndFlush ("MD %s\n", range);
             // Reads one number and discards the rest of the line.
-            IO.FormattedIO.Scanf ("%f%*t", out double value0);
-
-            result = value0;
+            IO.FormattedIO.Scanf ("%f%*t", out result);
             
             PollInstrumentErrors ();
             return result;
@@ -3556,9 +3535,7 @@ public sealed partial class MiriFen : MindWorks.Nimbus.Driver, IMiriFen, IMiriFe
             // Sends the noise-voltage query with the range.
             IO.FormattedIO.PrintfAndFlush ("MN %s\n", range);
             // Reads one number and discards the rest of the line.
-            IO.FormattedIO.Scanf ("%f%*t", out double value0);
-
-            result = value0;
+            IO.FormattedIO.Scanf ("%f%*t", out result);
             
             PollInstrumentErrors ();
             return result;
@@ -3588,9 +3565,7 @@ public sealed partial class MiriFen : MindWorks.Nimbus.Driver, IMiriFen, IMiriFe
             // Sends the ripple-voltage query with the range.
             IO.FormattedIO.PrintfAndFlush ("MR %s\n", range);
             // Reads one number and discards the rest of the line.
-            IO.FormattedIO.Scanf ("%f%*t", out double value0);
-
-            result = value0;
+            IO.FormattedIO.Scanf ("%f%*t", out result);
             
             PollInstrumentErrors ();
             return result;
@@ -3620,9 +3595,7 @@ public sealed partial class MiriFen : MindWorks.Nimbus.Driver, IMiriFen, IMiriFe
             // Sends the noise-group power query.
             IO.FormattedIO.PrintfAndFlush ("MP\n");
             // Reads one number and discards the rest of the line.
-            IO.FormattedIO.Scanf ("%f%*t", out double value0);
-            
-            result = value0;
+            IO.FormattedIO.Scanf ("%f%*t", out result);
             
             PollInstrumentErrors ();
             return result;
@@ -3851,10 +3824,7 @@ public sealed partial class MiriFen : MindWorks.Nimbus.Driver, IMiriFen, IMiriFe
                 IO.FormattedIO.PrintfAndFlush ("QUES\n");
                 // %d into a short. A reply that is not an integer makes Scanf throw, and that
                 // exception leaves this getter.
-                IO.FormattedIO.Scanf ("%d%*t", out short value0);
-
-                // The parsed register value is returned as read.
-                result = value0;
+                IO.FormattedIO.Scanf ("%d%*t", out result);
                 
                 // Runs after the read; it does nothing.
                 PollInstrumentErrors ();
@@ -4006,9 +3976,7 @@ public sealed partial class MiriFen : MindWorks.Nimbus.Driver, IMiriFen, IMiriFe
                 // out of this getter.
                 try {
                     // Reads an integer and discards the rest of the line.
-                    IO.FormattedIO.Scanf ("%d%*t", out int value0);
-                    // Stores the parsed count.
-                    result = value0;
+                    IO.FormattedIO.Scanf ("%d%*t", out result);
                 }
                 catch {
                     // The bare catch turns any read failure, including a timeout, into -1. A reply
@@ -4048,10 +4016,7 @@ public sealed partial class MiriFen : MindWorks.Nimbus.Driver, IMiriFen, IMiriFe
             // The step number goes out without a range check.
             IO.FormattedIO.PrintfAndFlush ("SWRRES %d\n", step);
             // Reads the whole line and discards the rest of the reply.
-            IO.FormattedIO.Scanf ("%[^\n]%*t", out string value0);
-            
-            // The line is returned as read.
-            result = value0;
+            IO.FormattedIO.Scanf ("%[^\n]%*t", out result);
             
             PollInstrumentErrors ();
             return result;
@@ -4162,8 +4127,7 @@ public sealed partial class MiriFen : MindWorks.Nimbus.Driver, IMiriFen, IMiriFe
                 // Only the read is inside the try.
                 try {
                     // Reads an integer and discards the rest of the line.
-                    IO.FormattedIO.Scanf ("%d%*t", out int value0);
-                    result = value0;
+                    IO.FormattedIO.Scanf ("%d%*t", out result);
                 }
                 catch {
                     // Any read failure, including a timeout, becomes -1.
@@ -4199,9 +4163,7 @@ public sealed partial class MiriFen : MindWorks.Nimbus.Driver, IMiriFen, IMiriFe
             // Sends the pass/fail query.
             IO.FormattedIO.PrintfAndFlush ("SWCTRES\n");
             // Reads the whole line and discards the rest of the reply.
-            IO.FormattedIO.Scanf ("%[^\n]%*t", out string value0);
-
-            result = value0;
+            IO.FormattedIO.Scanf ("%[^\n]%*t", out result);
             
             PollInstrumentErrors ();
             return result;
@@ -4231,9 +4193,7 @@ public sealed partial class MiriFen : MindWorks.Nimbus.Driver, IMiriFen, IMiriFe
             // The step number goes out without a range check.
             IO.FormattedIO.PrintfAndFlush ("SWCRES %d\n", step);
             // Reads the whole line and discards the rest of the reply.
-            IO.FormattedIO.Scanf ("%[^\n]%*t", out string value0);
-            
-            result = value0;
+            IO.FormattedIO.Scanf ("%[^\n]%*t", out result);
             
             PollInstrumentErrors ();
             return result;
@@ -4339,8 +4299,7 @@ public sealed partial class MiriFen : MindWorks.Nimbus.Driver, IMiriFen, IMiriFe
                 // Only the read is inside the try.
                 try {
                     // Reads an integer and discards the rest of the line.
-                    IO.FormattedIO.Scanf ("%d%*t", out int value0);
-                    result = value0;
+                    IO.FormattedIO.Scanf ("%d%*t", out result);
                 }
                 catch {
                     // Any read failure, including a timeout, becomes -1.
@@ -4376,9 +4335,7 @@ public sealed partial class MiriFen : MindWorks.Nimbus.Driver, IMiriFen, IMiriFe
             // Sends the pass/fail query.
             IO.FormattedIO.PrintfAndFlush ("SWPTRES\n");
             // Reads the whole line and discards the rest of the reply.
-            IO.FormattedIO.Scanf ("%[^\n]%*t", out string value0);
-            
-            result = value0;
+            IO.FormattedIO.Scanf ("%[^\n]%*t", out result);
 
             PollInstrumentErrors ();
             return result;
@@ -4408,9 +4365,7 @@ public sealed partial class MiriFen : MindWorks.Nimbus.Driver, IMiriFen, IMiriFe
             // The step number goes out without a range check.
             IO.FormattedIO.PrintfAndFlush ("SWPRES %d\n", step);
             // Reads the whole line and discards the rest of the reply.
-            IO.FormattedIO.Scanf ("%[^\n]%*t", out string value0);
-
-            result = value0;
+            IO.FormattedIO.Scanf ("%[^\n]%*t", out result);
             
             PollInstrumentErrors ();
             return result;
@@ -4501,9 +4456,7 @@ public sealed partial class MiriFen : MindWorks.Nimbus.Driver, IMiriFen, IMiriFe
                 // Sends the IP address query.
                 IO.FormattedIO.PrintfAndFlush ("SYST:COMM:LAN:IP?\n");
                 // Reads the whole line and discards the rest of the reply.
-                IO.FormattedIO.Scanf ("%[^\n]%*t", out string value0);
-            
-                result = value0;
+                IO.FormattedIO.Scanf ("%[^\n]%*t", out result);
                 
                 PollInstrumentErrors ();
                 return result;
@@ -4537,9 +4490,7 @@ public sealed partial class MiriFen : MindWorks.Nimbus.Driver, IMiriFen, IMiriFe
                 // Sends the MAC address query.
                 IO.FormattedIO.PrintfAndFlush ("SYST:COMM:LAN:MAC?\n");
                 // Reads the whole line and discards the rest of the reply.
-                IO.FormattedIO.Scanf ("%[^\n]%*t", out string value0);
-            
-                result = value0;
+                IO.FormattedIO.Scanf ("%[^\n]%*t", out result);
                 
                 PollInstrumentErrors ();
                 return result;
@@ -4573,9 +4524,7 @@ public sealed partial class MiriFen : MindWorks.Nimbus.Driver, IMiriFen, IMiriFe
                 // Sends the hostname query.
                 IO.FormattedIO.PrintfAndFlush ("SYST:COMM:LAN:HOST?\n");
                 // Reads the whole line and discards the rest of the reply.
-                IO.FormattedIO.Scanf ("%[^\n]%*t", out string value0);
-            
-                result = value0;
+                IO.FormattedIO.Scanf ("%[^\n]%*t", out result);
                 
                 PollInstrumentErrors ();
                 return result;
